@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class soundLive : MonoBehaviour
+{
+    public float timer;
+
+    void Start()
+    {
+        Destroy(gameObject, timer);
+    }
+
+    void Update()
+    {
+
+    }
+}
