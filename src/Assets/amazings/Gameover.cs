@@ -19,7 +19,7 @@ public class Gameover : MonoBehaviour
 
     void Update()
     {
-        boton = var.arriba;
+        boton = var.arriba || RetryButton.reintentar;
         PlayerLives = screen.player_live;
         Cts = false;
 

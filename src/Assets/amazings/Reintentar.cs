@@ -17,11 +17,11 @@ public class Reintentar : MonoBehaviour
         x = retry.player_live;
         if (x == 1) 
         {
-            gameObject.SetActive(false);
+            BR.SetActive(false);
         }
         else
         {
-            gameObject.SetActive(true);
+            BR.SetActive(true);
         }
     }
 }
