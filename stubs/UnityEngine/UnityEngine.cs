@@ -177,11 +177,11 @@ namespace UnityEngine
             Send(behaviours, "FixedUpdate");
             Physics2D.Check();
             Send(behaviours, "Update");
-            foreach (var (obj, when) in Object.doomed.Where(d => d.Item2 <= time).ToList())
+            foreach (var (obj, when) in Object.doomed.Where(d => d.Item2 <= time))
             {
                 Object.scene.Remove(obj);
-                Object.doomed.Remove((obj, when));
             }
+            Object.doomed.RemoveAll(d => d.Item2 <= time);
         }
 
         public static void Run(float seconds)
