@@ -15,7 +15,13 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : class
         {
-            return scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Active<T>().FirstOrDefault();
+        }
+
+        // The components of type T on the active objects of the scene.
+        internal static IEnumerable<T> Active<T>()
+        {
+            return scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>();
         }
 
         public static GameObject Instantiate(GameObject original)
@@ -208,7 +214,7 @@ namespace UnityEngine
         // OnTriggerEnter2D on both objects when two colliders begin to overlap, once until they part.
         internal static void Check()
         {
-            var colliders = Object.scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<Collider2D>().ToList();
+            var colliders = Object.Active<Collider2D>().ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
