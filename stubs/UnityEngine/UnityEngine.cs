@@ -166,7 +166,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 0.005f;
+        public static float deltaTime = 0.005f;
         public static float time { get; private set; }
 
         // The host's part: one frame, in Unity's order.

@@ -14,6 +14,7 @@ public class GameTests
     {
         File.Delete("PlayerPrefs.txt");
         Input.held.Clear();
+        Time.deltaTime = 0.005f;
         Scenes.Register();
         Load("SampleScene");
     }
@@ -215,6 +216,13 @@ public class GameTests
         Time.Run(2);
         Assert.All(biomes, biome => Assert.True(biome.activeSelf));
         Time.Run(0.03f);
+        Assert.Single(biomes, biome => biome.activeSelf);
+        // At 60 frames a second no frame lands inside the window: the biome changes all the same.
+        Time.Run(0.1f);
+        System.Array.ForEach(biomes, biome => biome.SetActive(true));
+        Find<tunel>().timer = 61.99f;
+        Time.deltaTime = 1 / 60f;
+        Time.Run(0.05f);
         Assert.Single(biomes, biome => biome.activeSelf);
     }
 

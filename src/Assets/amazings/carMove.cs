@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class carMove : MonoBehaviour
 {
-    private float y = -5;
+    private float y = -10;
     private int move = 1;
     private float timer;
     public playercontroler coll;
@@ -28,7 +28,6 @@ public class carMove : MonoBehaviour
         }
         if (move == 1)
         {
-            y = -10;
             gameObject.transform.Translate(0, y * Time.deltaTime, 0);
             if (gameObject.transform.position.y <= -6)
             {

@@ -22,6 +22,7 @@ public class coinMoves : MonoBehaviour
             if (timer >= 60)
             {
                 y ++;
+                timer = 0;
             }
             gameObject.transform.Translate(0, y * Time.deltaTime, 0);
             if (gameObject.transform.position.y <= -6)

@@ -31,11 +31,12 @@ public class fondoPlaya : MonoBehaviour
         {
             gameObject.transform.Translate(0, 20, 0);
         }
-        if(tuva.timer >= 62.01f && tuva.timer <= 62.02f)
+        if(tuva.timer >= 62.01f && timer < 62.01f)
         {
             val = false;
             biomas();
         }
+        timer = tuva.timer;
     }
     void biomas()
     {
