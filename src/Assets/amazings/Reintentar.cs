@@ -4,7 +4,6 @@ public class Reintentar : MonoBehaviour
 {
     public GameObject BR;
     public playercontroler retry;
-    private int x;
     // Start is called before the first frame update
     void Start()
     {
@@ -14,8 +13,7 @@ public class Reintentar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        x = retry.player_live;
-        if (x == 1) 
+        if (retry.player_live == 1) 
         {
             BR.SetActive(false);
         }

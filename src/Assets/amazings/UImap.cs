@@ -3,10 +3,8 @@ using UnityEngine.UI;
 
 public class UImap : MonoBehaviour
 {
-    int x;
     public Text MScore;
     public Text score;
-    private int Maxscore;
     public puntos Puntos;
     void Start()
     {
@@ -15,9 +13,7 @@ public class UImap : MonoBehaviour
 
     void Update()
     {
-        Maxscore = Puntos.maxrecord;
-        x = Puntos.TCoins;
-        score.text = x.ToString();
-        MScore.text = Maxscore.ToString();
+        score.text = Puntos.TCoins.ToString();
+        MScore.text = Puntos.maxrecord.ToString();
     }
 }

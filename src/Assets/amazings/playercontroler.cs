@@ -3,7 +3,6 @@ using UnityEngine;
 public class playercontroler : MonoBehaviour
 {
     public int player_live = 1;
-    private int x;
     private float Lderecho;
     private float Lizquierdo;
     public Gameover restard;
@@ -45,7 +44,6 @@ public class playercontroler : MonoBehaviour
     void Update()
     {
         //obtencion de bolenaos y variables
-        x = restard.ClearFlag;
         Lderecho = ranges.xRange;
         Lizquierdo = ranges.zRange;
         if (player_live == 1)
